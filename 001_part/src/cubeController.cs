@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class cubeController : MonoBehaviour
 {
+	public GameObject cubePrefab;
+	public GameObject cubeCurrent;
 	
 	// Use this for initialization
 	public void Start()

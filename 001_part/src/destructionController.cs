@@ -3,6 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public partial class destructionController : MonoBehaviour
 {
+	public GameObject remains;
 	
 	// Use this for initialization
 	public void Start()
