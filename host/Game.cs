@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,7 +24,7 @@ public static class Game
         Engine.levels = Scenes.names;
         Engine.buildScene = Scenes.Build;
         Engine.Load(level);
-        return Frames(1);
+        return $"scene {level} {Scenes.names[level]}\n" + Frames(1);
     }
 
     static string Frames(int count)
@@ -55,7 +56,7 @@ public static class Game
                 case "frames": return Frames(int.Parse(words[1]));
                 case "click": Click(words[1], words.ElementAtOrDefault(2)); break;
                 case "key": Engine.keys.Add(Enum.Parse<KeyCode>(words[1])); break;
-                case "gui": Engine.guiClick = line.Substring(line.IndexOf("gui") + 4).Trim(); break;
+                case "gui": Engine.guiClick = string.Join(" ", words.Skip(1)); break;
                 case "speed": Find(words[1]).GetComponent<Rigidbody2D>().velocity = new Vector2(F(words[2]), F(words[3])); break;
                 case "move": Find(words[1]).transform.position = new Vector3(F(words[2]), F(words[3]), Find(words[1]).transform.position.z); break;
                 case "turn": Find(words[1]).transform.eulerAngles = new Vector3(0, 0, F(words[2])); break;
@@ -64,7 +65,7 @@ public static class Game
                 default: return "unknown command " + words[0] + "\n";
             }
         }
-        catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is NullReferenceException)
+        catch (Exception e)
         {
             return "error: " + e.Message + "\n";
         }
@@ -75,7 +76,7 @@ public static class Game
     static void Click(string handler, string button)
     {
         var script = Engine.Active().SelectMany(g => g.GetComponents<MonoBehaviour>())
-            .FirstOrDefault(s => s.GetType().GetMethod(handler) != null) ?? throw new ArgumentException("no handler " + handler);
+            .FirstOrDefault(s => s.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null) ?? throw new ArgumentException("no handler " + handler);
         Engine.Send(script, handler, button == null ? null : Find(button).GetComponent<Button>());
     }
 

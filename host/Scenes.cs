@@ -100,6 +100,7 @@ public static class Scenes
     {
         var controller = Script<LevelController>("LevelController", null, typeof(AudioSource));
         controller.petrolSlider.value = 1000;
+        controller.levelBg.sprite = controller.bgImage1;
         controller.nitroNeedle.gameObject.AddComponent<Animation>();
         controller.rpmNeedle.transform.eulerAngles = new Vector3(0, 0, controller.angle);
         controller.distance.transform.parent = controller.dialogComp;

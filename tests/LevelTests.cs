@@ -6,6 +6,7 @@ public class LevelTests : Play
     [Fact]
     public void LevelStartsWithItsHud()
     {
+        Assert.Contains("levelBg image bgImage1", Run(1, "show"));
         PlayerPrefs.SetInt("LevelSelected", 2);
         PlayerPrefs.SetInt("TCoins", 40);
         PlayerPrefs.SetInt("Coins", 9);
@@ -46,6 +47,7 @@ public class LevelTests : Play
         Assert.Contains("ads 1", won);
         Assert.Contains("distance \"1600m\"", won);
         Assert.Contains("coin \"25\"", won);
+        Assert.DoesNotContain("pauseDialog", Game.Do("click onClickPause") + Game.Do("show"));
         Assert.Contains("scene 2 Level2", Game.Do("click onClickNext"));
         Assert.Contains("scene 0 MainMenu", Game.Do("click onClickMenu"));
         Assert.DoesNotContain("LOCKED", Run(6, "click onClickPrevious", "click onClickNext", "show"));
