@@ -27,6 +27,9 @@ public static class Scenes
         return g;
     }
 
+    static Button MakeButton(string name, Transform parent) =>
+        Make(name, parent, typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
+
     static T Script<T>(string name, Transform parent, params Type[] components) where T : MonoBehaviour
     {
         var script = Make(name, parent, components).AddComponent<T>();
@@ -47,9 +50,9 @@ public static class Scenes
             if (type == typeof(Sprite) || type == typeof(AudioClip))
                 field.SetValue(script, Asset(type, field.Name));
             else if (type == typeof(AudioClip[]))
-                field.SetValue(script, new[] { new AudioClip { name = field.Name } });
+                field.SetValue(script, new[] { (AudioClip)Asset(typeof(AudioClip), field.Name) });
             else if (type == typeof(Button))
-                field.SetValue(script, Make(field.Name, script.transform, typeof(RectTransform), typeof(Image), type).GetComponent<Button>());
+                field.SetValue(script, MakeButton(field.Name, script.transform));
             else if (typeof(Component).IsAssignableFrom(type))
             {
                 bool ui = type != typeof(AudioSource) && type != typeof(SpriteRenderer);
@@ -75,9 +78,9 @@ public static class Scenes
             var menu = Script<MainMenu>("MainMenu", null, typeof(AudioSource));
             menu.soundButton.name = "SoundButton";
             foreach (var button in new[] { "PlayButton", "MoreAppsButton", "RateUsButton", "AboutButton" })
-                Make(button, menu.transform, typeof(RectTransform), typeof(Image), typeof(Button));
+                MakeButton(button, menu.transform);
             foreach (var button in new[] { "YesButton", "NoButton" })
-                Make(button, menu.panel, typeof(RectTransform), typeof(Image), typeof(Button));
+                MakeButton(button, menu.panel);
         }
         else if (level <= 5)
             Level(level);
@@ -116,8 +119,7 @@ public static class Scenes
 
         var car = Prefab("CarPlayer1");
         var body = Make("car1", car.transform, typeof(Rigidbody2D), typeof(WheelJoint2D), typeof(WheelJoint2D), typeof(Collider2D));
-        body.AddComponent<CarMovement>();
-        Wire(body.GetComponent<CarMovement>());
+        Wire(body.AddComponent<CarMovement>());
         Make("frontTire", car.transform, typeof(Rigidbody2D), typeof(Collider2D));
         Make("backtire", car.transform, typeof(Rigidbody2D), typeof(Collider2D));
         Wire(Make("CarTop", car.transform, typeof(AudioSource), typeof(Collider2D)).AddComponent<CarTopCollider>());
