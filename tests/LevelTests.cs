@@ -47,6 +47,7 @@ public class LevelTests : Play
         Assert.Contains("ads 1", won);
         Assert.Contains("distance \"1600m\"", won);
         Assert.Contains("coin \"25\"", won);
+        Assert.DoesNotContain("dialogFailed", Game.Do("frames 6000") + Game.Do("show"));
         Assert.DoesNotContain("pauseDialog", Game.Do("click onClickPause") + Game.Do("show"));
         Assert.Contains("scene 2 Level2", Game.Do("click onClickNext"));
         Assert.Contains("scene 0 MainMenu", Game.Do("click onClickMenu"));

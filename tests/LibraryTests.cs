@@ -35,6 +35,7 @@ public class LibraryTests
     {
         public int doors = 4;
         public string name = "red";
+        public string owner;
         public bool fast = true;
         public KeyCode key = KeyCode.Space;
         public int wheels { get; set; } = 4;

@@ -26,7 +26,9 @@ public class MenuTests : Play
     [Fact]
     public void StoreButtonsOpenTheirPageAndShowAnAd()
     {
-        Assert.Contains("ads 1 url https://play.google.com/store/search?q=Zenvivio", Run(0, "click onClickButton MoreAppsButton", "show"));
+        var more = Run(0, "click onClickButton MoreAppsButton", "show");
+        Assert.Contains("ads 1 url https://play.google.com/store/search?q=Zenvivio", more);
+        Assert.Contains("last btnSound", more);
         Assert.Contains("ads 2 url https://play.google.com/store/apps/details?id=com.zenvivio.hill.climb.mountain.speed.car.racing",
             Run(0, "click onClickButton RateUsButton", "show"));
     }

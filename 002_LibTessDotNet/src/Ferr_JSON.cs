@@ -30,7 +30,7 @@ public static class Ferr_JSON {
 	/// <summary>
 	/// This will take a general object and return a JSON tree of
 	/// all it's first-level members. Members that are not numbers,
-	/// strings or bools are stored as their string form.
+	/// strings or bools are stored as their string form, and null members are left out.
 	/// </summary>
 	/// <returns>The JSON value.</returns>
 	/// <param name="obj">Object.</param>
@@ -50,7 +50,7 @@ public static class Ferr_JSON {
 				data[ members[i].Name ] = (Ferr_JSONValue)(string)val;
 			} else if ( val is bool ) {
 				data[ members[i].Name ] = (Ferr_JSONValue)(bool)val;
-			} else {
+			} else if ( val != null ) {
 				// Anything else, such as enums or nested objects, is stored as its ToString text.
 				data[ members[i].Name ] = (Ferr_JSONValue)val.ToString();
 			}

@@ -261,9 +261,9 @@ public class LevelController : MonoBehaviour
             {
                 fuelLow.gameObject.SetActive(true);
             }
-            // Running dry pauses the game and shows the fail dialog; isGamePaused keeps it from
-            // repeating.
-            if (v <= 0 && !isGamePaused)
+            // Running dry before the level is won pauses the game and shows the fail dialog;
+            // isGamePaused keeps it from repeating.
+            if (v <= 0 && !isGamePaused && !levelComplete)
             {
                 displayAds();
                 isGamePaused = true;

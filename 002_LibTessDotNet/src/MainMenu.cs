@@ -17,11 +17,11 @@ public class MainMenu : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // An unset sound key shows as on here, but playSound needs exactly "true", so no sound
-        // plays until the button is toggled.
+        // An unset sound key shows as on and is saved as "true", which every sound check reads.
         if (PlayerPrefs.GetString("allSound") == string.Empty || PlayerPrefs.GetString("allSound").Equals("true"))
         {
             soundButton.image.sprite = soundONImage;
+            PlayerPrefs.SetString("allSound", "true");
         }
         else
             soundButton.image.sprite = soundOFFImage;
