@@ -9,14 +9,14 @@ using System.Collections.Generic;
 /// </summary>
 public class LevelController : MonoBehaviour
 {
-    int startPos, array = 1,levelSelected=1,carSelected=1;
+    int metres, chunksLoaded = 1,levelSelected=1,carSelected=1;
     public Sprite soundOFFsprite, soundONsprite;
     public AudioClip[] btnSound;
     public static bool isGamePaused = false;
     GameObject car;
     public static bool brake = false, race = false, levelComplete = false;
     public RectTransform pauseDialog;
-    private int v;
+    private int fuelPercent;
     public Text  fuelPerTxt;
     public Slider petrolSlider ;
     public Text mDistance, totalDistance, mCoins, tCoins;
@@ -29,7 +29,7 @@ public class LevelController : MonoBehaviour
 
     /// <summary>
     /// Indexed by level number 1..5; index 0 is not reached by any level. A level is won when
-    /// startPos equals this value, e.g. 1600 m for level 2.
+    /// metres equals this value, e.g. 1600 m for level 2.
     /// </summary>
     int[] levelDistance = { 50000, 1600, 2250, 2250, 3800, 5600 };
     
@@ -72,9 +72,8 @@ public class LevelController : MonoBehaviour
 
         carSelected = PlayerPrefs.GetInt("CarSelected", 1);
         Instantiate(Resources.Load("CarPlayer" + carSelected));
-        // startPos is the distance shown in metres: it goes up by one each time the camera x
-        // passes it.
-        startPos = 1;
+        // metres is the distance shown: it goes up by one each time the camera x passes it.
+        metres = 1;
         StartCoroutine(onFuelConsume());
         angle = rpmNeedle.transform.eulerAngles.z; ;
     }
@@ -96,10 +95,10 @@ public class LevelController : MonoBehaviour
         mCoins.text = ""+PlayerPrefs.GetInt("Coins",0);
         
         // Only one step per frame, so a fast camera makes the count lag behind the real x.
-        if (Camera.main.transform.position.x >= startPos)
+        if (Camera.main.transform.position.x >= metres)
         {
-            startPos++;
-            mDistance.text = "" + startPos + "m";
+            metres++;
+            mDistance.text = "" + metres + "m";
         }
         if (GameObject.Find("car1") && car == null)
         {
@@ -131,8 +130,8 @@ public class LevelController : MonoBehaviour
             dialogFailed.gameObject.SetActive(true);
             Time.timeScale = 0;
         }
-        // Exact equality: because startPos moves by one a frame it cannot skip the goal value.
-        if (startPos == levelDistance[levelSelected] && !levelComplete)
+        // Exact equality: because metres moves by one a frame it cannot skip the goal value.
+        if (metres == levelDistance[levelSelected] && !levelComplete)
         {
             if (fuelLow.gameObject.activeSelf)
             {
@@ -156,7 +155,7 @@ public class LevelController : MonoBehaviour
         if (levelComplete && !dialogComp.gameObject.activeSelf)
         {
             dialogComp.gameObject.SetActive(true);
-            distance.text = "" + startPos + "m";
+            distance.text = "" + metres + "m";
             coin.text = "" + PlayerPrefs.GetInt("Coins",0);
         }
 
@@ -165,13 +164,13 @@ public class LevelController : MonoBehaviour
         //level 1
         if (levelSelected == 1)
         {
-            if (startPos > 350 && !GameObject.Find("Level1_t2(Clone)"))
+            if (metres > 350 && !GameObject.Find("Level1_t2(Clone)"))
             {
                 Instantiate(Resources.Load("Level1_t2"));
 
 
             }
-            else if (startPos > 440 && GameObject.Find("Level1_t1"))
+            else if (metres > 440 && GameObject.Find("Level1_t1"))
             {
                 Destroy(GameObject.Find("Level1_t1"));
             }
@@ -179,12 +178,12 @@ public class LevelController : MonoBehaviour
         //level2
         else if (levelSelected == 2)
         {
-            if (startPos > 370 && !GameObject.Find("Level2_t2(Clone)"))
+            if (metres > 370 && !GameObject.Find("Level2_t2(Clone)"))
             {
                 Instantiate(Resources.Load("Level2_t2"));
 
             }
-            else if (startPos > 450 && GameObject.Find("Level2_t1"))
+            else if (metres > 450 && GameObject.Find("Level2_t1"))
             {
                 Destroy(GameObject.Find("Level2_t1"));
             }
@@ -192,12 +191,12 @@ public class LevelController : MonoBehaviour
         //Level 3
         else if (levelSelected == 3)
         {
-            if (startPos > 380 && !GameObject.Find("Level3_t2(Clone)"))
+            if (metres > 380 && !GameObject.Find("Level3_t2(Clone)"))
             {
                 Instantiate(Resources.Load("Level3_t2"));
 
             }
-            else if (startPos > 440 && GameObject.Find("Level3_t1"))
+            else if (metres > 440 && GameObject.Find("Level3_t1"))
             {
                 Destroy(GameObject.Find("Level3_t1"));
             }
@@ -205,12 +204,12 @@ public class LevelController : MonoBehaviour
         //Level 4
         else if (levelSelected == 4)
         {
-            if (startPos > 1870 && !GameObject.Find("Level4_t2(Clone)"))
+            if (metres > 1870 && !GameObject.Find("Level4_t2(Clone)"))
             {
                 Instantiate(Resources.Load("Level4_t2"));
 
             }
-            else if (startPos > 1970 && GameObject.Find("Level4_t1"))
+            else if (metres > 1970 && GameObject.Find("Level4_t1"))
             {
                 Destroy(GameObject.Find("Level4_t1"));
             }
@@ -218,26 +217,26 @@ public class LevelController : MonoBehaviour
         //Level 5
         else if (levelSelected == 5)
         {
-            // Level 5 runs its branches in reverse distance order so later checks win; array
-            // counts spawns so each chunk comes only once.
-            if (startPos > 3790 && GameObject.Find("Level5_t2(Clone)"))
+            // Level 5 runs its branches in reverse distance order so later checks win;
+            // chunksLoaded counts the chunks so each comes only once.
+            if (metres > 3790 && GameObject.Find("Level5_t2(Clone)"))
             {
                 Destroy(GameObject.Find("Level5_t2(Clone)"));
 
             }
-            else if (startPos > 3700 && !GameObject.Find("Level5_t3(Clone)")&& array==2)
+            else if (metres > 3700 && !GameObject.Find("Level5_t3(Clone)")&& chunksLoaded==2)
             {
-                array++;
+                chunksLoaded++;
                 Instantiate(Resources.Load("Level5_t3"));
             }
-            else if (startPos > 1910 && GameObject.Find("Level5_t1"))
+            else if (metres > 1910 && GameObject.Find("Level5_t1"))
             {
                   Destroy(GameObject.Find("Level5_t1"));
 
             }
-            else if (startPos > 1830 && !GameObject.Find("Level5_t2(Clone)")&& array==1)
+            else if (metres > 1830 && !GameObject.Find("Level5_t2(Clone)")&& chunksLoaded==1)
             {
-                array++;
+                chunksLoaded++;
                 Instantiate(Resources.Load("Level5_t2"));
 
             }
@@ -255,15 +254,15 @@ public class LevelController : MonoBehaviour
         {
             yield return new WaitForSeconds(0.1f);
             petrolSlider.value = petrolSlider.value - 0.8f;
-            v = (int)petrolSlider.value / 10;
-            fuelPerTxt.text = "" + v + " %";
-            if (v <= 10 && !fuelLow.gameObject.activeSelf && !levelComplete)
+            fuelPercent = (int)petrolSlider.value / 10;
+            fuelPerTxt.text = "" + fuelPercent + " %";
+            if (fuelPercent <= 10 && !fuelLow.gameObject.activeSelf && !levelComplete)
             {
                 fuelLow.gameObject.SetActive(true);
             }
             // Running dry before the level is won pauses the game and shows the fail dialog;
             // isGamePaused keeps it from repeating.
-            if (v <= 0 && !isGamePaused && !levelComplete)
+            if (fuelPercent <= 0 && !isGamePaused && !levelComplete)
             {
                 displayAds();
                 isGamePaused = true;
