@@ -45,14 +45,14 @@ public static class Ferr_JSON {
 			// Every numeric type becomes a float, so large long or double values lose precision.
 			// For example, 16777217 is stored as 16777216.
 			if ( val is float || val is int || val is double || val is long ) {
-				data[ members[i].Name ] = (Ferr_JSONValue)Convert.ToSingle( val );
+				data[ members[i].Name ] = Convert.ToSingle( val );
 			} else if ( val is string ) {
-				data[ members[i].Name ] = (Ferr_JSONValue)(string)val;
+				data[ members[i].Name ] = (string)val;
 			} else if ( val is bool ) {
-				data[ members[i].Name ] = (Ferr_JSONValue)(bool)val;
+				data[ members[i].Name ] = (bool)val;
 			} else if ( val != null ) {
 				// Anything else, such as enums or nested objects, is stored as its ToString text.
-				data[ members[i].Name ] = (Ferr_JSONValue)val.ToString();
+				data[ members[i].Name ] = val.ToString();
 			}
 		}
 		return data;

@@ -54,7 +54,7 @@ public class LevelController : MonoBehaviour
         levelSelected = PlayerPrefs.GetInt("LevelSelected", 1);
         levelNo.text = "LEVEL-" + levelSelected;
         mDistance.text = "0m";
-        totalDistance.text = "/" + (levelDistance[levelSelected]) + "m";
+        totalDistance.text = "/" + levelDistance[levelSelected] + "m";
         if (levelSelected == 2)
             levelBg.sprite = bgImage2;
         else if (levelSelected == 3)
@@ -75,7 +75,7 @@ public class LevelController : MonoBehaviour
         // metres is the distance shown: it goes up by one each time the camera x passes it.
         metres = 1;
         StartCoroutine(onFuelConsume());
-        angle = rpmNeedle.transform.eulerAngles.z; ;
+        angle = rpmNeedle.transform.eulerAngles.z;
     }
     // Update is called once per frame
     void Update()
@@ -137,18 +137,13 @@ public class LevelController : MonoBehaviour
             {
                 fuelLow.gameObject.SetActive(false);
             }
-            if (fuelLow.gameObject.activeSelf)
-            {
-                fuelLow.gameObject.SetActive(false);
-            }
             PlayerPrefs.SetString("LevelCleared" + levelSelected, "cleared");
             levelComplete = true;
             displayAds();
             int collectedCoins = PlayerPrefs.GetInt("Coins", 0);
             int tSavedCoins = PlayerPrefs.GetInt("TCoins", 0);
             // Run coins are added to the saved total once, guarded by levelComplete.
-            int totalSaved = collectedCoins + tSavedCoins;
-            PlayerPrefs.SetInt("TCoins", totalSaved);
+            PlayerPrefs.SetInt("TCoins", collectedCoins + tSavedCoins);
         }
         tCoins.text = "" + PlayerPrefs.GetInt("TCoins", 0);
 
@@ -383,7 +378,7 @@ public class LevelController : MonoBehaviour
             Time.timeScale = 1;
             levelComplete = false;
             
-            int level = (Application.loadedLevel + 1);
+            int level = Application.loadedLevel + 1;
             PlayerPrefs.SetInt("LevelSelected", level);
             
             Application.LoadLevel(level);

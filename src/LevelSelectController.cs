@@ -13,15 +13,13 @@ public class LevelSelectController : MonoBehaviour
     public Sprite image1, image2, image3, image4, image5;
     public Image levelImage;
     public Text levelDisc, lockedText;
-    int tCoinSaved;
     public Text coinText;
 
     bool unlocked = true;
  
     void Start()
     {
-        tCoinSaved = PlayerPrefs.GetInt("TCoins", 0);
-        coinText.text = "" + (tCoinSaved);
+        coinText.text = "" + PlayerPrefs.GetInt("TCoins", 0);
         levelImage.GetComponent<Animation>().Play();
         playWhooshit();
         levelSelected=PlayerPrefs.GetInt("LevelSelected",1);
