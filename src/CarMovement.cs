@@ -21,7 +21,7 @@ public class CarMovement: MonoBehaviour {
 	public AudioSource engineIdle;
 	private float eSoundVolume;
 	private bool avoidHadle;
-	private float CompleteAangle = 360;
+	private float completeAngle = 360;
 	private bool flip;
 	private float diffAngle;
 	private static int countFlip;
@@ -79,7 +79,7 @@ public class CarMovement: MonoBehaviour {
 			Destroy(GameObject.Find ("hadle(Clone)"));
 		}
 	
-		diffAngle = CompleteAangle - transform.localEulerAngles.z;
+		diffAngle = completeAngle - transform.localEulerAngles.z;
 		//flip
 		if (transform.localEulerAngles.z >= 305) {
 			flip = true;
@@ -90,7 +90,7 @@ public class CarMovement: MonoBehaviour {
 			}
 		} 
 		
-		if (diffAngle <= 360 && diffAngle>=300 && flip) 
+		if (diffAngle <= completeAngle && diffAngle>=300 && flip) 
 		{
 			countFlip++;
 			int val;
