@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 public class CarTopCollider : MonoBehaviour {
-	private GameObject mGlassOject;
+	private GameObject mGlassObject;
 	private GameObject carObject;
 	private GameObject exhaust;
 	public static bool isCarDamaged = false;
@@ -29,7 +29,7 @@ public class CarTopCollider : MonoBehaviour {
 		
 		// Every roof hit before level end plays the sound, spawns another Exhaust and starts
 		// another 2-second timer.
-		if ((mGlassOject == null) && !LevelController.levelComplete) {
+		if ((mGlassObject == null) && !LevelController.levelComplete) {
 			carObject = GameObject.Find ("car1");
 			if (carObject.name == "car1") {
 				gameObject.GetComponent<AudioSource>().Play();
